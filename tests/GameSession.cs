@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Linq;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+// The engine is one global world, so no two tests may run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game program in this process on a PlayerPrefs file of its own and drives it through
+/// the command interpreter, collecting what it prints.
+/// </summary>
+public sealed class GameSession : IDisposable
+{
+    readonly string prefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+    readonly StringWriter output = new StringWriter();
+    readonly TextWriter console = Console.Out;
+    CommandInterpreter commands;
+
+    public GameSession(params string[] prefs)
+    {
+        File.WriteAllLines(prefsFile, prefs);
+        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
+        Console.SetOut(output);
+        Relaunch();
+    }
+
+    /// <summary>Ends this run and starts the program again on the same saved progress.</summary>
+    public void Relaunch()
+    {
+        Program.Launch();
+        commands = new CommandInterpreter();
+    }
+
+    /// <summary>Runs the commands and returns what they printed.</summary>
+    public string Run(params string[] lines)
+    {
+        int start = output.GetStringBuilder().Length;
+        foreach (string line in lines)
+            if (!commands.Execute(line)) break;
+        string printed = output.ToString().Substring(start);
+        Assert.DoesNotContain("Exception:", printed);
+        return printed;
+    }
+
+    public string Show() => Run("show");
+
+    public static T Find<T>() => Engine.FindAll<T>().FirstOrDefault();
+
+    public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        File.Delete(prefsFile);
+    }
+}
