@@ -19,6 +19,9 @@ public sealed class GameSession : IDisposable
     readonly TextWriter console = Console.Out;
     CommandInterpreter commands;
 
+    /// <summary>A saved version equal to the current one: the version notes stay closed.</summary>
+    public const string NotesSeen = "SavedVersion\tf\t1.9";
+
     public GameSession(params string[] prefs)
     {
         File.WriteAllLines(prefsFile, prefs);
@@ -55,5 +58,26 @@ public sealed class GameSession : IDisposable
     {
         Console.SetOut(console);
         File.Delete(prefsFile);
+    }
+}
+
+public static class GameSessionPlay
+{
+    /// <summary>Swipes until the current target is matched.</summary>
+    public static string Solve(this GameSession game, bool inverse = false) =>
+        string.Concat(Solver.Path(inverse).Select(swipe => game.Run("swipe " + swipe, "wait 1.1")));
+
+    /// <summary>Solves targets until the level-complete screen shows.</summary>
+    /// <summary>Swipes that many times without reaching the target.</summary>
+    public static void Waste(this GameSession game, int moves)
+    {
+        for (int i = 0; i < moves; i++) game.Run("swipe " + Solver.Miss(), "wait 1.1");
+    }
+
+    public static void SolveLevel(this GameSession game, int wastedMoves = 0)
+    {
+        game.Waste(wastedMoves);
+        while (!GameSession.Find<GameManager>().IsGameOver()) game.Solve();
+        game.Run("wait 1");
     }
 }
