@@ -88,7 +88,8 @@ public class PlayerStatsCanvas : MonoBehaviour
 
             for (int i = dimension; i >= 0; i--)
             {
-                returnString += parts[i] + " ";
+                // Every group after the first keeps its three digits: 1005 gives "1 005 ".
+                returnString += (i == dimension ? parts[i].ToString() : parts[i].ToString("000")) + " ";
             }
         }
 

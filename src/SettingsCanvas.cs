@@ -113,7 +113,7 @@ public class SettingsCanvas : MonoBehaviour
 
     public void LightTheme()
     {
-        theme = 0;
+        theme = 2;
         SettingsManager.instance.SetTheme(theme);
         UpdateButtons();
         Camera.main.GetComponent<CameraManager>().SetBackgroundColor();

@@ -99,7 +99,7 @@ public class SettingsManager: MonoBehaviour
         // Zero means no version has been saved yet.
         savedVersion = PlayerPrefs.GetFloat("SavedVersion", 0f);
 
-        theme = 0;
+        theme = PlayerPrefs.GetInt("Theme", 0);
 
         language = PlayerPrefs.GetString("Language", string.Empty);
         // An empty saved language falls back to the name of the device's SystemLanguage value.
