@@ -102,84 +102,84 @@ public class GooglePlayManager : MonoBehaviour
         int levelsUnlocked = LevelManager.instance.GetLevelsUnlocked();
         if(levelsUnlocked > 3)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_FIRST_STEPS", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_tutorial_finished, 100.0f, (success) => { });
         }
         if (levelsUnlocked > 30)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_GETTING_SERIOUS", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_level_30_completed, 100.0f, (success) => { });
         }
         if (levelsUnlocked > 60)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_NO_MATTER_WHAT", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_level_60_completed, 100.0f, (success) => { });
         }
         if (levelsUnlocked > 90)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_ENDURANCE", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_level_90_completed, 100.0f, (success) => { });
         }
         if (levelsUnlocked > 120)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_NEVER_GIVE_UP", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_level_120_completed, 100.0f, (success) => { });
         }
 
         // These totals use ">=", unlike the strict ">" used for unlocked levels above.
         int totalLevelsCompleted = SettingsManager.instance.GetTotalLevelsCompleted();
         if(totalLevelsCompleted >= 100)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_NICE", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_100_levels_completed, 100.0f, (success) => { });
         }
         if (totalLevelsCompleted >= 500)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_THATS_ALMOST_HALFTIME", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_500_levels_completed, 100.0f, (success) => { });
         }
         if (totalLevelsCompleted >= 1000)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_ITS_NOT_OVER", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_1000_levels_completed, 100.0f, (success) => { });
         }
 
         int totalMovesPerformed = SettingsManager.instance.GetTotalMovesPerformed();
         if (totalMovesPerformed >= 1000)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_1000_MOVES", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_1000_moves_performed, 100.0f, (success) => { });
         }
         if (totalMovesPerformed >= 5000)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_5000_MOVES", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_5000_moves_performed, 100.0f, (success) => { });
         }
         if (totalMovesPerformed >= 10000)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_10000_MOVES", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_10000_moves_performed, 100.0f, (success) => { });
         }
 
         int unlockedBlockAmount = SettingsManager.instance.GetUnlockedBlockAmount();
         if (unlockedBlockAmount >= 2)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_A_TRUE_CUBE", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_buy_a_block, 100.0f, (success) => { });
         }
         if (unlockedBlockAmount >= 11)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_RUBIKS_CUBE", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_buy_10_blocks, 100.0f, (success) => { });
         }
         if (unlockedBlockAmount >= 21)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_A_BIT_OVER_THE_TOP", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_buy_20_blocks, 100.0f, (success) => { });
         }
         if (unlockedBlockAmount >= 41)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_WILD", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_buy_40_blocks, 100.0f, (success) => { });
         }
 
         int totalGoldEarned = SettingsManager.instance.GetTotalGoldEarned();
         if (totalGoldEarned >= 500)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_SHIIIIINE", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_earn_500_gold, 100.0f, (success) => { });
         }
         if (totalGoldEarned >= 1000)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_THATS_BLINDING", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_earn_1000_gold, 100.0f, (success) => { });
         }
         if (totalGoldEarned >= 10000)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_GOLD", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_earn_10000_gold, 100.0f, (success) => { });
         }
 
         // A missing highscore key reads as 0, so no endless achievement is reported for a mode
@@ -187,57 +187,57 @@ public class GooglePlayManager : MonoBehaviour
         int highscoreEasy = PlayerPrefs.GetInt("HighscoreEndlessEasy", 0);
         if (highscoreEasy >= 100)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_FAR_FAR_AWAY", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_easy__100, 100.0f, (success) => { });
         }
         if (highscoreEasy >= 250)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_WHERE_TO_STOP", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_easy__250, 100.0f, (success) => { });
         }
         if (highscoreEasy >= 500)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_HELL_OR_HEAVEN", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_easy__500, 100.0f, (success) => { });
         }
 
         int highscoreNormal = PlayerPrefs.GetInt("HighscoreEndlessNormal", 0);
         if (highscoreNormal >= 100)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_NO_REGRETS", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_normal__100, 100.0f, (success) => { });
         }
         if (highscoreNormal >= 250)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_ABOVE_THE_CLOUDS", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_normal__250, 100.0f, (success) => { });
         }
         if (highscoreNormal >= 500)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_UNTIL_IT_KILLS_ME", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_normal__500, 100.0f, (success) => { });
         }
 
         int highscoreHard = PlayerPrefs.GetInt("HighscoreEndlessHard", 0);
         if (highscoreHard >= 100)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_THERES_NO_LIGHT_AT_THE_END", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_hard__100, 100.0f, (success) => { });
         }
         if (highscoreHard >= 250)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_FIND_THE_LIGHT", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_hard__250, 100.0f, (success) => { });
         }
         if (highscoreHard >= 500)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_JUST_PUT_ME_SOMEWHERE", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_hard__500, 100.0f, (success) => { });
         }
 
         int highscoreInverse = PlayerPrefs.GetInt("HighscoreEndlessInverse", 0);
         if (highscoreInverse >= 100)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_INVERSION", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_inverse__100, 100.0f, (success) => { });
         }
         if (highscoreInverse >= 250)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_WORSE_THAN_BEFORE", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_inverse__250, 100.0f, (success) => { });
         }
         if (highscoreInverse >= 500)
         {
-            Social.ReportProgress("ACHIEVEMENT_ID_TOWERS_OF_HANOI", 100.0f, (success) => { });
+            Social.ReportProgress(GPGSIds.achievement_inverse__500, 100.0f, (success) => { });
         }
     }
 }

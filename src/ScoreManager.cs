@@ -61,19 +61,19 @@ public class ScoreManager: MonoBehaviour {
             PlayerPrefs.SetInt(highscoreCaption, highscore);
             if (LevelManager.instance.GetDifficulty() == "Easy")
             {
-                Social.ReportScore(highscore, "LEADERBOARD_ID_EASY", (bool success) => { });
+                Social.ReportScore(highscore, GPGSIds.leaderboard_highscore_easy, (bool success) => { });
             }
             else if (LevelManager.instance.GetDifficulty() == "Normal")
             {
-                Social.ReportScore(highscore, "LEADERBOARD_ID_NORMAL", (bool success) => { });
+                Social.ReportScore(highscore, GPGSIds.leaderboard_highscore_normal, (bool success) => { });
             }
             else if (LevelManager.instance.GetDifficulty() == "Hard")
             {
-                Social.ReportScore(highscore, "LEADERBOARD_ID_HARD", (bool success) => { });
+                Social.ReportScore(highscore, GPGSIds.leaderboard_highscore_hard, (bool success) => { });
             }
             else if (LevelManager.instance.GetDifficulty() == "Inverse")
             {
-                Social.ReportScore(highscore, "LEADERBOARD_ID_INVERSE", (bool success) => { });
+                Social.ReportScore(highscore, GPGSIds.leaderboard_highscore_inverse, (bool success) => { });
             }
             UpdateHighscoreText();
             GooglePlayManager.instance.CheckAchievements();

@@ -303,7 +303,7 @@ public class SettingsManager: MonoBehaviour
         totalMovesPerformed += addedMoves;
         PlayerPrefs.SetInt("TotalMovesPerformed", totalMovesPerformed);
         // Send to Google Play Leaderboard
-        Social.ReportScore(totalMovesPerformed, "YOUR_TOTAL_MOVES_LEADERBOARD_ID", (bool success) => {});
+        Social.ReportScore(totalMovesPerformed, GPGSIds.leaderboard_moves_performed, (bool success) => {});
         GooglePlayManager.instance.CheckAchievements();
     }
     public int GetTotalLevelsCompleted()
@@ -315,7 +315,7 @@ public class SettingsManager: MonoBehaviour
         totalLevelsCompleted += addedLevels;
         PlayerPrefs.SetInt("TotalLevelsCompleted", totalLevelsCompleted);
         // Send to Google Play Leaderboard
-        Social.ReportScore(totalLevelsCompleted, "YOUR_TOTAL_LEVELS_LEADERBOARD_ID", (bool success) => {});
+        Social.ReportScore(totalLevelsCompleted, GPGSIds.leaderboard_levels_completed, (bool success) => {});
         GooglePlayManager.instance.CheckAchievements();
     }
     public int GetTotalTimePlayed()
@@ -339,7 +339,7 @@ public class SettingsManager: MonoBehaviour
         totalGoldEarned += addedGold;
         PlayerPrefs.SetInt("TotalGoldEarned", totalGoldEarned);
         // Send to Google Play Leaderboard
-        Social.ReportScore(totalGoldEarned, "YOUR_TOTAL_GOLD_LEADERBOARD_ID", (bool success) => {});
+        Social.ReportScore(totalGoldEarned, GPGSIds.leaderboard_gold_earned, (bool success) => {});
         GooglePlayManager.instance.CheckAchievements();
     }
     public int GetShowPerfectMove()
