@@ -98,5 +98,10 @@ public class EndlessTests
         game.Run("click Restart", "click Yes", "wait 3");
         Assert.Equal(3, LevelManager.instance.GetDimension());
         Assert.Equal(3, GameSession.Find<BuildPlayer>().GetBlockAmount());
+
+        game.Run("suspend", "click Menu", "click No");
+        Assert.True(GameSession.Find<GameManager>().pausePanel.activeSelf);
+        game.Run("click Menu", "click Yes", "wait 3");
+        Assert.Equal("Menu", GameSession.Scene);
     }
 }

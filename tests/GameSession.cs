@@ -50,6 +50,9 @@ public sealed class GameSession : IDisposable
 
     public string Show() => Run("show");
 
+    /// <summary>Everything printed since the session began.</summary>
+    public string Printed => output.ToString();
+
     public static T Find<T>() => Engine.FindAll<T>().FirstOrDefault();
 
     public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;

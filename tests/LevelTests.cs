@@ -39,7 +39,12 @@ public class LevelTests
     public void TooManyMovesFailTheLevelWithoutStarsGoldOrUnlock()
     {
         using var game = StartLevel(4, "LevelsUnlocked\ti\t4");
-        game.SolveLevel(wastedMoves: 20);
+        foreach (var (moves, preview) in new[] { (10, "(Stars3)"), (1, "(Stars2)"), (4, "(Stars1)"), (4, "Stars") })
+        {
+            game.Waste(moves);
+            Assert.Equal(preview != "Stars", game.Show().Contains(preview));
+        }
+        game.SolveLevel();
         string done = game.Show();
         Assert.Contains("Title: \"level 4 / failed\"", done);
         Assert.DoesNotContain("(Star1)", done);
