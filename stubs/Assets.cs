@@ -8,7 +8,7 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture texture { get; set; } = new Texture();
+        public Texture texture { get; } = new Texture();
     }
 
     public class Material : Object
@@ -45,7 +45,7 @@ namespace UnityEngine
 
     public class AnimationCurve
     {
-        public Keyframe[] keys;
+        readonly Keyframe[] keys;
 
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys.OrderBy(k => k.time).ToArray(); }
 

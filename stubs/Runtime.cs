@@ -17,8 +17,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; set; } = 1080;
-        public static int height { get; set; } = 1920;
+        public static int width => 1080;
+        public static int height => 1920;
         public static bool fullScreen { get; set; } = true;
     }
 
@@ -79,8 +79,8 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, (char type, string value)> entries = new Dictionary<string, (char, string)>();
 
-        /// <summary>PLAYERPREFS_FILE names the file; by default playerprefs.txt in the working folder.</summary>
-        public static string FilePath => Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") is string p && p != "" ? p : "playerprefs.txt";
+        // PLAYERPREFS_FILE names the file; by default playerprefs.txt in the working folder.
+        static string FilePath => Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") is string p && p != "" ? p : "playerprefs.txt";
 
         // One entry a line: key, type (i, f or s) and value, separated by tabs.
         internal static void Load()
