@@ -7,8 +7,8 @@ public class EndlessTests
 {
     static GameSession StartEndless(string difficulty, params string[] prefs)
     {
-        var game = new GameSession(prefs.Append(GameSession.NotesSeen).Append("LevelsUnlocked\ti\t16").ToArray());
-        game.Run("wait 3", "click Endless", "wait 3", "click " + difficulty, "wait 3");
+        var game = GameSession.AtMenu(prefs.Append("LevelsUnlocked\ti\t16").ToArray());
+        game.Run("click Endless", "wait 3", "click " + difficulty, "wait 3");
         Assert.Equal("Endless", LevelManager.instance.GetMode());
         return game;
     }

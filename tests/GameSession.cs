@@ -20,7 +20,15 @@ public sealed class GameSession : IDisposable
     CommandInterpreter commands;
 
     /// <summary>A saved version equal to the current one: the version notes stay closed.</summary>
-    public const string NotesSeen = "SavedVersion\tf\t1.9";
+    const string NotesSeen = "SavedVersion\tf\t1.9";
+
+    /// <summary>A session past the splash, on the menu, with the version notes already seen.</summary>
+    public static GameSession AtMenu(params string[] prefs)
+    {
+        var game = new GameSession(prefs.Append(NotesSeen).ToArray());
+        game.Run("wait 3");
+        return game;
+    }
 
     public GameSession(params string[] prefs)
     {

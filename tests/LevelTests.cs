@@ -7,8 +7,8 @@ public class LevelTests
 {
     static GameSession StartLevel(int level, params string[] prefs)
     {
-        var game = new GameSession(prefs.Append(GameSession.NotesSeen).ToArray());
-        game.Run("wait 3", "click Play", "wait 3", "click " + level, "wait 3");
+        var game = GameSession.AtMenu(prefs);
+        game.Run("click Play", "wait 3", "click " + level, "wait 3");
         Assert.Equal(level, LevelManager.instance.GetLevel());
         return game;
     }

@@ -8,8 +8,8 @@ public class MenuScreenTests
 {
     static GameSession Open(string screen, params string[] prefs)
     {
-        var game = new GameSession(prefs.Append(GameSession.NotesSeen).ToArray());
-        game.Run("wait 3", "click " + screen, "wait 3");
+        var game = GameSession.AtMenu(prefs);
+        game.Run("click " + screen, "wait 3");
         Assert.Equal(screen, GameSession.Scene);
         return game;
     }

@@ -14,8 +14,8 @@ public class RandomLevelTests
     [Fact]
     public void RandomLevelBuildsAnAsymmetricShapeThatRestartKeepsAndNewLevelsReplace()
     {
-        using var game = new GameSession(GameSession.NotesSeen, "LevelsUnlocked\ti\t61");
-        Assert.Contains("[RandomLevel: random level]", game.Run("wait 3", "click Play", "wait 3", "show"));
+        using var game = GameSession.AtMenu("LevelsUnlocked\ti\t61");
+        Assert.Contains("[RandomLevel: random level]", game.Run("click Play", "wait 3", "show"));
         Assert.Contains("Level: \"random level\"", game.Run("click RandomLevel", "wait 3", "show"));
 
         int dimension = LevelManager.instance.GetDimension();

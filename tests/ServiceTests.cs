@@ -18,8 +18,8 @@ public class ServiceTests
     [Fact]
     public void ClearingLevelThreeAndAnEndlessHighscoreReachTheirRegisteredEntries()
     {
-        using var game = new GameSession(GameSession.NotesSeen, "LevelsUnlocked\ti\t3", "EndlessModeUnlocked\ti\t1");
-        game.Run("wait 3", "click Play", "wait 3", "click 3", "wait 3");
+        using var game = GameSession.AtMenu("LevelsUnlocked\ti\t3", "EndlessModeUnlocked\ti\t1");
+        game.Run("click Play", "wait 3", "click 3", "wait 3");
         game.SolveLevel();
         Assert.Contains("Play Games: achievement " + GPGSIds.achievement_tutorial_finished + " 100%", game.Printed);
 
@@ -37,8 +37,7 @@ public class ServiceTests
     [Fact]
     public void RatingPromptShowsAfterTwentyRoundsUntilAnswered()
     {
-        using var game = new GameSession(GameSession.NotesSeen, "LevelsPlayed\ti\t18");
-        game.Run("wait 3");
+        using var game = GameSession.AtMenu("LevelsPlayed\ti\t18");
         Assert.DoesNotContain("[Later: later]", PlayRound(game));
         Assert.Contains("[Later: later]", PlayRound(game));
         game.Run("click Later");
@@ -66,9 +65,9 @@ public class ServiceTests
     [Fact]
     public void ASwipeOnTheMenuSendsAShortGustAndATapNone()
     {
-        using var game = new GameSession(GameSession.NotesSeen);
+        using var game = GameSession.AtMenu();
         Transform background = BackgroundManager.instance.transform;
-        game.Run("wait 3", "touch 540 960");
+        game.Run("touch 540 960");
         Assert.Equal(1, background.childCount);
         game.Run("swipe up");
         Assert.Equal(2, background.childCount);
@@ -81,8 +80,7 @@ public class ServiceTests
     [Fact]
     public void DevelopmentModePrintsThreeLevelsOfOneRandomShape()
     {
-        using var game = new GameSession(GameSession.NotesSeen);
-        game.Run("wait 3");
+        using var game = GameSession.AtMenu();
         LevelManager.instance.StartDevelopmentMode();
         string printed = game.Run("wait 3");
         Assert.Equal("Main", GameSession.Scene);
@@ -97,8 +95,7 @@ public class ServiceTests
     [Fact]
     public void DevelopmentToolsChangeLevelsShopGoldAndHints()
     {
-        using var game = new GameSession(GameSession.NotesSeen);
-        game.Run("wait 3");
+        using var game = GameSession.AtMenu();
         LevelManager.instance.UnlockAllLevels();
         LevelManager.instance.RandomStars();
         string select = game.Run("click Play", "wait 3", "show");
