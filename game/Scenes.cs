@@ -195,7 +195,7 @@ public static class Scenes
         ((RectTransform)pause.transform).sizeDelta = new Vector2(150f, 150f);
         pause.transform.position = new Vector3(0f, 1770f, 0f);
         game.pauseButton = rotate.pauseButton = pause.gameObject;
-        game.helpButtonEndless = rotate.helpButtonEndless = Btn("HelpButtonEndless", canvas, "help", game.ShowPerfectMoveText).gameObject;
+        game.helpButtonEndless = rotate.helpButtonEndless = Btn("HelpButtonEndless", scorePanel, "help", game.ShowPerfectMoveText).gameObject;
         game.helpButtonLevel = rotate.helpButtonLevel = Btn("HelpButtonLevel", canvas, "hint", game.ShowPerfectMovesTextLevel).gameObject;
         game.newRandomLevelButton = Btn("NewRandomLevel", canvas, "new random level", () => LevelManager.instance.StartRandomLevel()).gameObject;
         game.startText = rotate.startText = Ui("StartText", canvas);

@@ -142,13 +142,13 @@ public class TargetRotation : MonoBehaviour
             // random target never repeats.
             do{
                 randomRotation = uniqueRotations[UnityEngine.Random.Range(0, uniqueRotations.Length)];
-                phonyRotator.Rotate(randomRotation, Space.Self);
+                phonyRotator.Rotate(randomRotation, Space.World);
                 Utility.UpdateList(newList, phonyRotator, phonyRigid);
             }while(Utility.CompareLists(newList, targetList));
             axis = randomRotation;
         }
         Vector3 previousRotation = rotator.rotation.eulerAngles;
-        rotator.Rotate(axis, Space.Self);
+        rotator.Rotate(axis, Space.World);
         Utility.UpdateList(targetList, rotator, rigid);
         int indexRandomRotation = CalculatePerfectRotationIndex();
 
@@ -190,7 +190,7 @@ public class TargetRotation : MonoBehaviour
         for(int i = 0; i < uniqueRotations.Length; i++)
         {
             phonyRotator.rotation = playerRotator.rotation;
-            phonyRotator.Rotate(uniqueRotations[i], Space.Self);
+            phonyRotator.Rotate(uniqueRotations[i], Space.World);
             Utility.UpdateList(newList, phonyRotator, phonyRigid);
             if (Utility.CompareLists(newList, targetList))
             {

@@ -39,8 +39,8 @@ public class EndlessTests
         Assert.Contains("ScoreReached: \"4\"", over);
         Assert.Contains("TimePlayed: \"", over);
         Assert.Contains("MovesPerformed: \"", over);
-        Assert.Contains("UnnecessaryMoves: \"", over);
-        Assert.Contains("Performance: \"", over);
+        Assert.Contains("UnnecessaryMoves: \"0\"", over);
+        Assert.Contains("Performance: \"100%\"", over);
         Assert.Equal(4, PlayerPrefs.GetInt("HighscoreEndlessEasy", 0));
         Assert.Contains("Play Games: score 4 on", over);
 
@@ -70,6 +70,8 @@ public class EndlessTests
         string help = game.Run("click HelpButtonEndless", "show");
         Assert.DoesNotContain("HelpButtonEndless", help);
         Assert.Contains("PerfectMoveText: \"", help);
+        game.FollowArrow(Solver.Path().Count);
+        Assert.Equal(1, GameSession.Find<ScoreManager>().GetScore());
     }
 
     [Fact]

@@ -78,13 +78,20 @@ public static class GameSessionPlay
     public static string Solve(this GameSession game, bool inverse = false) =>
         string.Concat(Solver.Path(inverse).Select(swipe => game.Run("swipe " + swipe, "wait 1.1")));
 
-    /// <summary>Solves targets until the level-complete screen shows.</summary>
     /// <summary>Swipes that many times without reaching the target.</summary>
     public static void Waste(this GameSession game, int moves)
     {
         for (int i = 0; i < moves; i++) game.Run("swipe " + Solver.Miss(), "wait 1.1");
     }
 
+    /// <summary>Swipes the way the perfect-move arrow points, that many times or until the game is over.</summary>
+    public static void FollowArrow(this GameSession game, int moves)
+    {
+        for (int i = 0; i < moves && !GameSession.Find<GameManager>().IsGameOver(); i++)
+            game.Run("swipe " + new[] { "right", "left", "up", "down" }["→←↑↓".IndexOf(GameSession.Find<RotatePlayer>().perfectMoveText.text)], "wait 1.1");
+    }
+
+    /// <summary>Solves targets until the level-complete screen shows.</summary>
     public static void SolveLevel(this GameSession game, int wastedMoves = 0)
     {
         game.Waste(wastedMoves);

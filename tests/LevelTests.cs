@@ -42,7 +42,9 @@ public class LevelTests
         foreach (var (moves, preview) in new[] { (10, "(Stars3)"), (1, "(Stars2)"), (4, "(Stars1)"), (4, "Stars") })
         {
             game.Waste(moves);
-            Assert.Equal(preview != "Stars", game.Show().Contains(preview));
+            string shown = game.Show();
+            Assert.Equal(preview != "Stars", shown.Contains(preview));
+            Assert.DoesNotContain("HelpButtonEndless", shown);
         }
         game.SolveLevel();
         string done = game.Show();
@@ -74,18 +76,38 @@ public class LevelTests
         string hinted = game.Run("click HelpButtonLevel", "show");
         Assert.Equal(90, SettingsManager.instance.GetGold());
         Assert.Contains("Text: \"-10\"", hinted);
-        string arrow = GameSession.Find<RotatePlayer>().perfectMoveText.text;
-        string swipe = new[] { "right", "left", "up", "down" }["→←↑↓".IndexOf(arrow)];
-        Assert.Equal(
-            GameSession.Find<TargetRotation>().GetTargetList().Select(v => v.ToString()).OrderBy(v => v),
-            Solver.Turn(GameSession.Find<RotatePlayer>().GetPlayerList(), swipe).Select(v => v.ToString()).OrderBy(v => v));
 
-        game.Waste(9);
+        game.FollowArrow(9);
         Assert.Contains("PerfectMoveText", game.Show());
         game.Waste(1);
         string after = game.Show();
         Assert.DoesNotContain("PerfectMoveText", after);
         Assert.Contains("[HelpButtonLevel: hint]", after);
+
+        game.Run("click HelpButtonLevel");
+        game.FollowArrow(10);
+        Assert.Contains("Title: \"level 4 / completed\"", game.Run("wait 3", "show"));
+    }
+
+    [Fact]
+    public void FollowingTheArrowClearsLevelThreeWithinItsThreeStarLimit()
+    {
+        using var game = StartLevel(3, "LevelsUnlocked\ti\t3");
+        game.FollowArrow(20);
+        string done = game.Run("wait 3", "show");
+        Assert.Contains("Title: \"level 3 / completed\"", done);
+        Assert.Contains("(Star1) (Star2) (Star3)", done);
+    }
+
+    [Fact]
+    public void TheFewestSwipesClearLevelTenWithThreeStars()
+    {
+        using var game = StartLevel(10, "LevelsUnlocked\ti\t10");
+        game.SolveLevel();
+        string done = game.Show();
+        Assert.Contains("MovesNeeded: \"10\"", done);
+        Assert.Contains("Star3Limit: \"10\"", done);
+        Assert.Contains("(Star1) (Star2) (Star3)", done);
     }
 
     [Fact]
