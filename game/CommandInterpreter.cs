@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// The typed commands of shared/JOBS.md: each turns into input for the stand-in engine and the
+/// The typed commands of the README: each turns into input for the stand-in engine and the
 /// frames that carry it. What the game prints goes to standard output.
 /// </summary>
 public class CommandInterpreter

@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
-/// The host's part of each scene, as shared/SCENES.md lists it: the objects, the scripts of src/
+/// The host's part of each scene: the objects, the scripts of src/
 /// and the stand-in's components, their fields and the button wiring. Art and sound are blank
 /// placeholders and labels plain words.
 /// </summary>
@@ -188,7 +188,7 @@ public static class Scenes
         moves.stars1 = Image("Stars1", movesPanel);
         moves.stars2 = Image("Stars2", movesPanel);
         moves.stars3 = Image("Stars3", movesPanel);
-        time.timeText = Label("Time", canvas, "");
+        time.timeText = Label("Time", scorePanel, "");
         time.flashPanel = Image("FlashPanel", canvas, false);
         game.goldText = Gold(canvas);
         Button pause = Btn("PauseButton", canvas, "pause", game.Pause);

@@ -45,6 +45,7 @@ public class LevelTests
             string shown = game.Show();
             Assert.Equal(preview != "Stars", shown.Contains(preview));
             Assert.DoesNotContain("HelpButtonEndless", shown);
+            Assert.DoesNotContain("Time:", shown);
         }
         game.SolveLevel();
         string done = game.Show();
