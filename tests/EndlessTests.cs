@@ -25,9 +25,9 @@ public class EndlessTests
         for (int point = 1; point <= 4; point++)
         {
             var path = Solver.Path();
-            game.Run(path.Take(path.Count - 1).Select(s => new[] { "swipe " + s, "wait 1.1" }).SelectMany(c => c).ToArray());
+            game.Swipe(path.Take(path.Count - 1).ToArray());
             float before = TimeLeft;
-            game.Run("swipe " + path.Last(), "wait 1.1");
+            game.Swipe(path.Last());
             Assert.InRange(TimeLeft - before, 1.7f, 1.95f);
             Assert.Equal(point, GameSession.Find<ScoreManager>().GetScore());
             Assert.Equal(point == 4 ? 101 : 100, SettingsManager.instance.GetGold());
@@ -53,7 +53,7 @@ public class EndlessTests
         using var game = StartEndless("Inverse");
         var player = GameSession.Find<RotatePlayer>();
         var expected = Solver.Turn(player.GetPlayerList(), "left");
-        game.Run("swipe right", "wait 1.1");
+        game.Swipe("right");
         Assert.Equal(expected.OrderBy(v => v.ToString()), player.GetPlayerList().OrderBy(v => v.ToString()));
 
         while (GameSession.Find<ScoreManager>().GetScore() < 2) game.Solve(inverse: true);

@@ -74,21 +74,24 @@ public sealed class GameSession : IDisposable
 
 public static class GameSessionPlay
 {
+    /// <summary>Swipes each way in turn, waiting out each turn, and returns what they printed.</summary>
+    public static string Swipe(this GameSession game, params string[] swipes) =>
+        string.Concat(swipes.Select(swipe => game.Run("swipe " + swipe, "wait 1.1")));
+
     /// <summary>Swipes until the current target is matched.</summary>
-    public static string Solve(this GameSession game, bool inverse = false) =>
-        string.Concat(Solver.Path(inverse).Select(swipe => game.Run("swipe " + swipe, "wait 1.1")));
+    public static string Solve(this GameSession game, bool inverse = false) => game.Swipe(Solver.Path(inverse).ToArray());
 
     /// <summary>Swipes that many times without reaching the target.</summary>
     public static void Waste(this GameSession game, int moves)
     {
-        for (int i = 0; i < moves; i++) game.Run("swipe " + Solver.Miss(), "wait 1.1");
+        for (int i = 0; i < moves; i++) game.Swipe(Solver.Miss());
     }
 
     /// <summary>Swipes the way the perfect-move arrow points, that many times or until the game is over.</summary>
     public static void FollowArrow(this GameSession game, int moves)
     {
         for (int i = 0; i < moves && !GameSession.Find<GameManager>().IsGameOver(); i++)
-            game.Run("swipe " + new[] { "right", "left", "up", "down" }["→←↑↓".IndexOf(GameSession.Find<RotatePlayer>().perfectMoveText.text)], "wait 1.1");
+            game.Swipe(new[] { "right", "left", "up", "down" }["→←↑↓".IndexOf(GameSession.Find<RotatePlayer>().perfectMoveText.text)]);
     }
 
     /// <summary>Solves targets until the level-complete screen shows.</summary>

@@ -13,16 +13,13 @@ public class LevelTests
         return game;
     }
 
-    static string Moves(GameSession game, params string[] swipes) =>
-        string.Concat(swipes.Select(s => game.Run("swipe " + s, "wait 1.1")));
-
     [Fact]
     public void FirstLevelTeachesRightThenLeftAndUnlocksTheSecond()
     {
         using var game = StartLevel(1);
-        Moves(game, "left");
+        game.Swipe("left");
         Assert.Equal(0, GameSession.Find<MovesManager>().GetMoves());
-        Moves(game, "right", "right", "right", "right", "left", "left", "left", "left");
+        game.Swipe("right", "right", "right", "right", "left", "left", "left", "left");
         string done = game.Run("wait 3", "show");
         Assert.Contains("Title: \"level 1 / completed\"", done);
         Assert.Contains("(Star1) (Star2) (Star3)", done);
@@ -131,13 +128,13 @@ public class LevelTests
         Assert.True(manager.IsPaused());
         game.Run("click Continue");
         Assert.False(manager.IsPaused());
-        Moves(game, Solver.Miss());
+        game.Swipe(Solver.Miss());
         Assert.True(GameSession.Find<GameManager>().IsRunning());
         game.Run("click PauseButton");
         Assert.Contains("[Continue: continue]", game.Show());
         game.Run("click Continue", "key Escape");
         Assert.False(manager.IsPaused());
-        Moves(game, Solver.Miss());
+        game.Swipe(Solver.Miss());
         game.Run("key Escape");
         Assert.True(manager.IsPaused());
 

@@ -11,9 +11,8 @@ public class ServiceTests
 
     // Plays level 1 from the menu to its level-complete screen: one round.
     static string PlayRound(GameSession game) =>
-        game.Run(new[] { "click Play", "wait 3", "click 1", "wait 3" }
-            .Concat(FirstLevel.SelectMany(s => new[] { "swipe " + s, "wait 1.1" }))
-            .Concat(new[] { "wait 3", "show", "click Menu", "wait 3", "click Back", "wait 3" }).ToArray());
+        game.Run("click Play", "wait 3", "click 1", "wait 3") + game.Swipe(FirstLevel)
+        + game.Run("wait 3", "show", "click Menu", "wait 3", "click Back", "wait 3");
 
     [Fact]
     public void ClearingLevelThreeAndAnEndlessHighscoreReachTheirRegisteredEntries()
