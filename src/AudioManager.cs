@@ -154,7 +154,7 @@ public class AudioManager : MonoBehaviour
         {
             if (i < musicCount)
             {
-                audio.volume = sounds[0].volume * musicVolume;
+                audio.volume = sounds[i].volume * musicVolume;
             }
             else
             {

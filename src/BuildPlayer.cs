@@ -425,5 +425,7 @@ public class BuildPlayer : MonoBehaviour
             if (child.localPosition != Vector3.zero)
                 DestroyImmediate(child.gameObject);
         }
+
+        blockAmount = 1;
     }
 }

@@ -62,7 +62,7 @@ public class GameOverPanel : MonoBehaviour
         {
             secsInString += minutes + ":";
         }
-        if (secs < 10 && minutes != 0)
+        if (secs < 10)
         {
             secsInString += "0" + secs;
         } else

@@ -138,10 +138,11 @@ public class TargetRotation : MonoBehaviour
         }
         else
         {
-            // Keeps rotating the phony copy until its shape differs from the current target, so a
-            // random target never repeats.
+            // Turns the phony copy from the target's pose by one random rotation at a time until its
+            // shape differs from the current target, so a random target never repeats.
             do{
                 randomRotation = uniqueRotations[UnityEngine.Random.Range(0, uniqueRotations.Length)];
+                phonyRotator.rotation = rotator.rotation;
                 phonyRotator.Rotate(randomRotation, Space.World);
                 Utility.UpdateList(newList, phonyRotator, phonyRigid);
             }while(Utility.CompareLists(newList, targetList));
